@@ -55,6 +55,12 @@ public class InterstitialElement
 	public readonly string Type = "interstitial";
 }
 
+public enum Alignments
+{
+	Top,
+	Bottom
+}
+
 [Serializable]
 public class BannerElement
 {
