@@ -1,5 +1,4 @@
 // The engine's part for the affiliate popup. Usage: accept|cancel <review link>
-using System;
 using UnityEngine;
 using UnityEngine.UI;
 

@@ -46,17 +46,19 @@ public class Affiliate : MonoBehaviour
     IEnumerator coDownloadImage(string url) {
         WWW imageURLWWW = new WWW(url);
         yield return imageURLWWW;
-        if (imageURLWWW.texture != null) {
+        Texture2D texture = new Texture2D(2, 2);
+        if (string.IsNullOrEmpty(imageURLWWW.error) && texture.LoadImage(imageURLWWW.bytes)) {
             Sprite spriteFromWWW = new Sprite();
-            spriteFromWWW = Sprite.Create(imageURLWWW.texture, 
-                new Rect(0, 0, imageURLWWW.texture.width, imageURLWWW.texture.height), 
+            spriteFromWWW = Sprite.Create(texture, 
+                new Rect(0, 0, texture.width, texture.height), 
                 new Vector2(0,0));
-            // Set only once a sprite is built; with no texture the spinner stays visible and keeps
+            // Set only once a sprite is built; with no image the spinner stays visible and keeps
             // turning.
             loadComplete = true;
             LoadingImage.gameObject.SetActive (false);
             AffiliateImage.GetComponent<Image>().sprite = spriteFromWWW;
         }
+        imageURLWWW.Dispose();
         yield return null;
     }
     public void OnCancelButtonPressed ()

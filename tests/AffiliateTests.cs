@@ -1,5 +1,3 @@
-using System;
-using System.IO;
 using UnityEngine;
 using Xunit;
 
@@ -42,6 +40,7 @@ public class AffiliateTests
 		Engine.RunFrames(1);
 		Assert.Equal((null, "Bubble Shooting", true), (popup.AffiliateImage.sprite, popup.AffiliateTitle.text, spinner.gameObject.activeSelf));
 		Assert.True(spinner.eulerAngles.z > turned);
+		Assert.Null(ShowPopup("key_img=" + new Uri(prefs)).AffiliateImage.sprite);
 	}
 
 	[Fact]

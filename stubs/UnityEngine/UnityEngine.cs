@@ -91,6 +91,17 @@ public static class Engine
 public class Texture2D
 {
 	public int width, height;
+
+	public Texture2D(int width, int height) => (this.width, this.height) = (width, height);
+
+	// Takes the size from PNG bytes; false for any other data.
+	public bool LoadImage(byte[] data)
+	{
+		if (!data.AsSpan().StartsWith(new byte[] { 137, 80, 78, 71, 13, 10, 26, 10 }))
+			return false;
+		(width, height) = (BinaryPrimitives.ReadInt32BigEndian(data.AsSpan(16)), BinaryPrimitives.ReadInt32BigEndian(data.AsSpan(20)));
+		return true;
+	}
 }
 
 public class Sprite
@@ -100,10 +111,10 @@ public class Sprite
 	public static Sprite Create(Texture2D texture, Rect rect, Vector2 pivot) => new Sprite { texture = texture };
 }
 
-public class WWW
+public class WWW : IDisposable
 {
-	// Null when the link is empty, the download fails or the bytes are no PNG.
-	public readonly Texture2D texture;
+	public readonly string error;
+	public readonly byte[] bytes = [];
 
 	// Downloads at once: a coroutine that yields it resumes done.
 	public WWW(string url)
@@ -111,12 +122,12 @@ public class WWW
 		try
 		{
 			var uri = new Uri(url);
-			var data = uri.IsFile ? File.ReadAllBytes(uri.LocalPath) : new HttpClient().GetByteArrayAsync(uri).Result;
-			if (data.AsSpan(0, 8).SequenceEqual(new byte[] { 137, 80, 78, 71, 13, 10, 26, 10 }))
-				texture = new Texture2D { width = BinaryPrimitives.ReadInt32BigEndian(data.AsSpan(16)), height = BinaryPrimitives.ReadInt32BigEndian(data.AsSpan(20)) };
+			bytes = uri.IsFile ? File.ReadAllBytes(uri.LocalPath) : new HttpClient().GetByteArrayAsync(uri).Result;
 		}
-		catch (Exception) { }
+		catch (Exception e) { error = e.Message; }
 	}
+
+	public void Dispose() { }
 }
 
 // Prefs persist as on a device: a key=value a line in PLAYERPREFS_FILE, else PlayerPrefs.txt.
