@@ -12,7 +12,7 @@ namespace Initial
         /// These strings are the PlayerPrefs keys themselves; changing one loses access to values
         /// saved under the old key.
         /// </summary>
-        public static readonly string KEY_ADS_THYTHM = "key_adsRhythm";
+        public static readonly string KEY_ADS_RHYTHM = "key_adsRhythm";
         public static readonly string KEY_ADS_BANNER = "key_adsBanner";
         public static readonly string KEY_ADS_INTERS = "key_adsInters";
 
