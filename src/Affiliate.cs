@@ -23,8 +23,7 @@ public class Affiliate : MonoBehaviour
         if (!loadComplete) 
         {
             // Turns 10 degrees per frame, so spin speed follows frame rate.
-            RectTransform _rt = LoadingImage.GetComponent<RectTransform>();
-            _rt.Rotate(new Vector3(0,0,10));
+            LoadingImage.GetComponent<RectTransform>().Rotate(new Vector3(0,0,10));
         }
     }
 
@@ -48,15 +47,14 @@ public class Affiliate : MonoBehaviour
         yield return imageURLWWW;
         Texture2D texture = new Texture2D(2, 2);
         if (string.IsNullOrEmpty(imageURLWWW.error) && texture.LoadImage(imageURLWWW.bytes)) {
-            Sprite spriteFromWWW = new Sprite();
-            spriteFromWWW = Sprite.Create(texture, 
+            Sprite spriteFromWWW = Sprite.Create(texture, 
                 new Rect(0, 0, texture.width, texture.height), 
                 new Vector2(0,0));
             // Set only once a sprite is built; with no image the spinner stays visible and keeps
             // turning.
             loadComplete = true;
             LoadingImage.gameObject.SetActive (false);
-            AffiliateImage.GetComponent<Image>().sprite = spriteFromWWW;
+            AffiliateImage.sprite = spriteFromWWW;
         }
         imageURLWWW.Dispose();
         yield return null;
